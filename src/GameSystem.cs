@@ -146,8 +146,8 @@ public class GameSystem : MonoBehaviour
 
             //不正解
             case Status.WRONG:
-                // A wrong answer goes straight to the next question without disabling input or
-                // playing a video.
+                // A wrong answer disables input, then goes to the next question without a video.
+                WrongAnswer();
                 clearcheck();
                 break;
 
