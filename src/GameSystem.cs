@@ -207,8 +207,8 @@ public class GameSystem : MonoBehaviour
     //ボタンにランダムで正解文を入れる
     void updatequestion(int bnum, Text[] buttons)
     {
-        // Every button except the correct one must get a distinct wrong answer, so Qnum must be at
-        // least bnum or the loop below never ends.
+        // Every button except the correct one must get a distinct wrong answer, so the questions
+        // must have at least bnum distinct answers or the loop below never ends.
         int left = bnum;
         int c, d;
         //初期化
@@ -238,9 +238,8 @@ public class GameSystem : MonoBehaviour
             if (buttons[e].text == string.Empty)
             {
                 int value = UnityEngine.Random.Range(0, question.Qnum);
-                // Only the current question index is excluded, so two buttons can show the same
-                // wrong text, or the correct text if another question shares it.
-                if (value != d)
+                // A text already on a button (the correct one included) is not shown twice.
+                if (value != d && !Array.Exists(buttons, b => b.text == question.GetCorrectText(value)))
                 {
                     buttons[e].text = question.GetCorrectText(value);
                     left -= 1;
@@ -253,8 +252,8 @@ public class GameSystem : MonoBehaviour
     //ゲームクリアチェック
     void clearcheck()
     {
-        // Strictly greater, so with clearpoint 4 clearing needs 5 correct answers.
-        if (point > clearpoint)
+        // clearpoint correct answers clear the game.
+        if (point >= clearpoint)
         {
             //アニメーション消去
             BAnimCtrl.GetComponent<Objectanime>().outwindow();

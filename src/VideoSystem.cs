@@ -50,8 +50,8 @@ public class VideoSystem : MonoBehaviour
 
     public void Dinst()
     {
-        // Destroys the VideoPlayer component only, not its GameObject.
-        Destroy(videoinstance);
+        // Destroys the video's cloned GameObject with its VideoPlayer.
+        Destroy(videoinstance.gameObject);
     }
 
     public bool isplay()

@@ -109,10 +109,10 @@ public class GameTests
     }
 
     [Fact]
-    public void fifth_correct_answer_plays_ending_and_quits()
+    public void fourth_correct_answer_plays_ending_and_quits()
     {
         Scene scene = started();
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < 3; i++)
         {
             click(scene, true);
             Assert.Equal(new[] { "reward(Clone)" }, play(scene));

@@ -32,9 +32,14 @@ namespace UnityEngine
             return match;
         }
 
-        //コンポーネントをGameObjectから外す
+        //GameObjectなら全コンポーネントを，コンポーネントならそれをGameObjectから外す
         public static void Destroy(Object obj)
         {
+            GameObject gameObject = obj as GameObject;
+            if (gameObject != null)
+            {
+                gameObject.components.Clear();
+            }
             Component component = obj as Component;
             if (component != null)
             {
