@@ -19,7 +19,7 @@ public class Questions : MonoBehaviour
         textasset = Resources.Load("question") as TextAsset;
         // Lines are grouped in threes: the first of each group is skipped, the second is the
         // question and the third its correct answer.
-        splittext = textasset.text.Split(char.Parse("\n")); // 改行文字で分割
+        splittext = textasset.text.Split('\n'); // 改行文字で分割
 
         // Trailing lines are dropped, e.g. 10 lines give 3 questions. A Windows line ending leaves
         // a trailing carriage return on each entry.
