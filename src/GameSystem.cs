@@ -186,7 +186,7 @@ public class GameSystem : MonoBehaviour
         //アニメーション消す
         BAnimCtrl.GetComponent<Objectanime>().outwindow();
         TAnimCtrl.GetComponent<Objectanime>().outwindow();
-        videos.pleasure();
+        videos.Reward();
 
     }
 

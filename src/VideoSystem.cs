@@ -41,7 +41,7 @@ public class VideoSystem : MonoBehaviour
         videoinstance.targetCamera = Camera.main;
     }
 
-    public void pleasure()
+    public void Reward()
     {
         Dinst();
         videoinstance = Instantiate(videosprefab[3]);
